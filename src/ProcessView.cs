@@ -1090,31 +1090,7 @@ namespace Obrezo
         /// </summary>
         public string ClearHTML(string htmlstring)
         {
-            htmlstring = HttpUtility.UrlDecode(htmlstring);
-            htmlstring = Regex.Replace(htmlstring, "<script[^>]*?>.*?</script>", "", RegexOptions.IgnoreCase);
-
-            htmlstring = Regex.Replace(htmlstring, "<[^>]*>", "");
-            htmlstring = Regex.Replace(htmlstring, "<(.[^>]*)>", "", RegexOptions.IgnoreCase);
-            htmlstring = Regex.Replace(htmlstring, "([\r\n])[\\s]+", "", RegexOptions.IgnoreCase);
-            htmlstring = Regex.Replace(htmlstring, "-->", "", RegexOptions.IgnoreCase);
-            htmlstring = Regex.Replace(htmlstring, "<!--.*", "", RegexOptions.IgnoreCase);
-            htmlstring = Regex.Replace(htmlstring, "&(quot|#34);", "\"", RegexOptions.IgnoreCase);
-            htmlstring = Regex.Replace(htmlstring, "&(amp|#38);", "&", RegexOptions.IgnoreCase);
-            htmlstring = Regex.Replace(htmlstring, "&(lt|#60);", "<", RegexOptions.IgnoreCase);
-            htmlstring = Regex.Replace(htmlstring, "&(gt|#62);", ">", RegexOptions.IgnoreCase);
-            htmlstring = Regex.Replace(htmlstring, "&(nbsp|#160);", " ", RegexOptions.IgnoreCase);
-            htmlstring = Regex.Replace(htmlstring, "&(iexcl|#161);", "¡", RegexOptions.IgnoreCase);
-            htmlstring = Regex.Replace(htmlstring, "&(cent|#162);", "¢", RegexOptions.IgnoreCase);
-            htmlstring = Regex.Replace(htmlstring, "&(pound|#163);", "£", RegexOptions.IgnoreCase);
-            htmlstring = Regex.Replace(htmlstring, "&(copy|#169);", "©", RegexOptions.IgnoreCase);
-            htmlstring = Regex.Replace(htmlstring, "&#(\\d+);", "", RegexOptions.IgnoreCase);
-            htmlstring = Regex.Replace(htmlstring, "/", "");
-            htmlstring = Regex.Replace(htmlstring, "\n", "");
-            htmlstring = Regex.Replace(htmlstring, "\r", "");
-            htmlstring = Regex.Replace(htmlstring, "<", "");
-            htmlstring = Regex.Replace(htmlstring, ">", "");
-            htmlstring = htmlstring.Trim();
-            return htmlstring;
+            return TextHelper.ClearHTML(htmlstring);
         }
 
         /// <summary>
@@ -1684,7 +1660,7 @@ namespace Obrezo
         /// </summary>
         public void ExportImage(string xml, string width, string height, string bg, string filename, string format, bool isPrint)
         {
-            string tempfile = this.applictionPath + "\\export.png";
+            string tempfile = Path.GetFullPath(this.applictionPath + "\\export.png");
             Image image = null;
             if (File.Exists(tempfile))
             {
@@ -1742,7 +1718,7 @@ namespace Obrezo
         /// </summary>
         public void ExportWordDocument(string xmlFile, string xml, string width, string height)
         {
-            string tempfile = this.applictionPath + PathDic["TempFiles"] + xmlFile.ToLower().Replace(".xml", "") + ".png";
+            string tempfile = Path.GetFullPath(this.applictionPath + PathDic["TempFiles"] + xmlFile.ToLower().Replace(".xml", "") + ".png");
             if (File.Exists(tempfile))
             {
                 DeleteFileReadOnlyAttributes(tempfile);
@@ -1829,7 +1805,7 @@ namespace Obrezo
             PrintArea.Height = landscape == false ? paperSize.Height : paperSize.Width;
             if (PrintImage == null)
             {
-                var tempfile = this.applictionPath + "\\export.png";
+                var tempfile = Path.GetFullPath(this.applictionPath + "\\export.png");
                 if (File.Exists(tempfile))
                 {
                     PrintImage = new Bitmap(tempfile);
@@ -1907,7 +1883,7 @@ namespace Obrezo
         private void printProcess_PrintPage(object sender, PrintPageEventArgs e)
         {
             Image image = null;
-            var tempfile = this.applictionPath + "\\export.png";
+            var tempfile = Path.GetFullPath(this.applictionPath + "\\export.png");
             if (File.Exists(tempfile))
             {
                 image = new Bitmap(tempfile);

@@ -65,7 +65,7 @@ namespace Obrezo
                 processChildCodeNo = xmlName.ToLower().Replace(".xml", "");
 
                 var temp = processChildCodeNo.Split('.');
-                if (temp.Length > 0)
+                if (processChildCodeNo != "0")
                 {
                     //child process
                     processFirstCodeNo = processChildCodeNo.LastIndexOf(".", StringComparison.Ordinal) > -1 ? processChildCodeNo.Substring(0, processChildCodeNo.LastIndexOf(".", StringComparison.Ordinal)) : "0";
