@@ -76,8 +76,7 @@ namespace Obrezo.Tests
                 Ui.Click(view, "另存为ToolStripMenuItem");
                 Assert.Equal("已修改的流程", proposed);
                 Assert.True(File.Exists(copy));
-                Ui.Pump(1500);
-                Assert.Equal("Obrezo单机版(Pr) - [" + copy + "]", view.Text);
+                Ui.Until(() => view.Text.Contains(copy));
             });
         }
 

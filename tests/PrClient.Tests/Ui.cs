@@ -69,6 +69,16 @@ namespace Obrezo.Tests
             while (DateTime.Now < end) { Application.DoEvents(); Thread.Sleep(10); }
         }
 
+        public static void Until(Func<bool> condition)
+        {
+            var end = DateTime.Now.AddSeconds(10);
+            while (!condition())
+            {
+                if (DateTime.Now > end) throw new TimeoutException("condition not met");
+                Pump(50);
+            }
+        }
+
         /// <summary>Answers the dialogs that open next, one step each, in order.</summary>
         public static void Answer(params Func<Form, bool>[] steps)
         {
@@ -95,9 +105,15 @@ namespace Obrezo.Tests
             return (T)type.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
         }
 
-        public static T Get<T>(ProcessView view, string name)
+        public static T Get<T>(object owner, string name)
         {
-            return Field<T>(view, name);
+            return Field<T>(owner, name);
+        }
+
+        /// <summary>Acts after the timer's tick returns, so that a dialog the action opens is answered too.</summary>
+        static void Later(Form form, Action action)
+        {
+            form.BeginInvoke(action);
         }
 
         /// <summary>A message box whose text holds the given words, answered with the given button.</summary>
@@ -121,7 +137,7 @@ namespace Obrezo.Tests
             {
                 if (form != Field<Form>(dialog, "form")) return false;
                 Field<ComboBox>(dialog, "fileNameComboBox").Text = path;
-                Field<Button>(dialog, "openSaveButton").PerformClick();
+                Later(form, Field<Button>(dialog, "openSaveButton").PerformClick);
                 return true;
             };
         }
@@ -133,7 +149,7 @@ namespace Obrezo.Tests
             {
                 var dialog = form as T ?? (form.GetType().Name == "DialogForm" ? Field<object>(form, "owner") as T : null);
                 if (dialog == null) return false;
-                answer(dialog);
+                Later(form, () => answer(dialog));
                 return true;
             };
         }
