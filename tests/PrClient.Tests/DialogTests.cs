@@ -77,6 +77,21 @@ namespace Obrezo.Tests
         }
 
         [Fact]
+        public void AboutShowsTheProductAndItsVersion()
+        {
+            Ui.Run(() =>
+            {
+                var view = Ui.Start();
+                Ui.Click(view, "关于ToolStripMenuItem1");
+                var about = Application.OpenForms.OfType<AboutUs>().Single();
+                Assert.Equal("Obrezo单机版(Pr)", Ui.Get<Label>(about, "lblProduct").Text);
+                Assert.Equal("版本：1.0.0.0", Ui.Get<Label>(about, "lblVersion").Text);
+                Ui.Get<Button>(about, "btnOk").PerformClick();
+                Assert.Empty(Application.OpenForms.OfType<AboutUs>());
+            });
+        }
+
+        [Fact]
         public void DemoCenterOpensTheSampleInTheMainWindow()
         {
             Ui.Run(() =>

@@ -8,7 +8,7 @@ namespace Obrezo.Tests
 {
     public class FileTests
     {
-        static string Process(string file)
+        internal static string Process(string file)
         {
             return Path.Combine(Ui.Dir, "ExchangeData", "Process", file);
         }

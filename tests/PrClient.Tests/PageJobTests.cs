@@ -8,15 +8,10 @@ namespace Obrezo.Tests
     /// <summary>The program's side of the jobs that the page starts.</summary>
     public class PageJobTests
     {
-        static string Process(string file)
-        {
-            return Path.Combine(Ui.Dir, "ExchangeData", "Process", file);
-        }
-
         static void Write(params string[] files)
         {
             foreach (var file in files)
-                File.WriteAllText(Process(file), "<mxGraphModel><root><Task id=\"2\" IndexNo=\"1\" childCount=\"1\" label=\"" + file + "\"/></root></mxGraphModel>");
+                File.WriteAllText(FileTests.Process(file), "<mxGraphModel><root><Task id=\"2\" IndexNo=\"1\" childCount=\"1\" label=\"" + file + "\"/></root></mxGraphModel>");
         }
 
         static string[] Files()
@@ -40,12 +35,12 @@ namespace Obrezo.Tests
 
                 view.ImportProcess(FileTests.Sample("import"), "5.xml", false, false);
                 Assert.Equal(new[] { "0.xml", "2.1.xml", "2.xml", "3.xml", "5.2.xml", "5.xml" }, Files());
-                Assert.Contains("采购申请流程", File.ReadAllText(Process("5.xml")));
+                Assert.Contains("采购申请流程", File.ReadAllText(FileTests.Process("5.xml")));
 
                 view.ImportProcess(poc, "0.xml", false, false);
                 Assert.Equal(new[] { "0.xml" }, Files());
-                Assert.Contains("label=\"2.xml\"", File.ReadAllText(Process("0.xml")));
-                Assert.Contains("childCount=\"0\"", File.ReadAllText(Process("0.xml")));
+                Assert.Contains("label=\"2.xml\"", File.ReadAllText(FileTests.Process("0.xml")));
+                Assert.Contains("childCount=\"0\"", File.ReadAllText(FileTests.Process("0.xml")));
             });
         }
 
@@ -57,14 +52,14 @@ namespace Obrezo.Tests
                 var view = Ui.Start();
                 Write("1.xml", "1.1.xml", "2.xml", "10.xml", "3.1.xml", "3.2.xml");
                 view.AfterAutoSerialNum("1.,2.", "2.,1.", "0.xml");
-                Assert.Contains("label=\"1.xml\"", File.ReadAllText(Process("2.xml")));
-                Assert.Contains("label=\"1.1.xml\"", File.ReadAllText(Process("2.1.xml")));
-                Assert.Contains("label=\"2.xml\"", File.ReadAllText(Process("1.xml")));
-                Assert.Contains("label=\"10.xml\"", File.ReadAllText(Process("10.xml")));
+                Assert.Contains("label=\"1.xml\"", File.ReadAllText(FileTests.Process("2.xml")));
+                Assert.Contains("label=\"1.1.xml\"", File.ReadAllText(FileTests.Process("2.1.xml")));
+                Assert.Contains("label=\"2.xml\"", File.ReadAllText(FileTests.Process("1.xml")));
+                Assert.Contains("label=\"10.xml\"", File.ReadAllText(FileTests.Process("10.xml")));
 
                 view.AfterAutoSerialNum("1.,2.", "2.,1.", "3.xml");
-                Assert.Contains("label=\"3.1.xml\"", File.ReadAllText(Process("3.2.xml")));
-                Assert.Contains("label=\"3.2.xml\"", File.ReadAllText(Process("3.1.xml")));
+                Assert.Contains("label=\"3.1.xml\"", File.ReadAllText(FileTests.Process("3.2.xml")));
+                Assert.Contains("label=\"3.2.xml\"", File.ReadAllText(FileTests.Process("3.1.xml")));
 
                 view.AfterChangeCellIndex("2.", "7.");
                 view.DeleteXmlFilesBySearchStr("1.");
@@ -85,7 +80,7 @@ namespace Obrezo.Tests
                 view.RemoveRolesFromFile("经理");
                 Assert.Equal("专员", File.ReadAllText(Path.Combine(Ui.Dir, "Roles.txt")));
 
-                var xml = File.ReadAllText(Process("0.xml"));
+                var xml = File.ReadAllText(FileTests.Process("0.xml"));
                 view.ChkProcessEdited(xml, "\\ExchangeData\\Process\\0.xml");
                 Assert.Equal(poc, File.ReadAllText(Path.Combine(Ui.Dir, "currentFile.txt")));
                 view.ChkProcessEdited(xml.Replace("采购申请流程", "新的流程"), "\\ExchangeData\\Process\\0.xml");
