@@ -194,7 +194,10 @@ namespace com.mxgraph
                 Alignment = align == "left" ? StringAlignment.Near : align == "right" ? StringAlignment.Far : StringAlignment.Center,
                 LineAlignment = valign == "top" ? StringAlignment.Near : valign == "bottom" ? StringAlignment.Far : StringAlignment.Center
             };
-            var box = Box(x - (w > 0 ? 0 : 50), y - (h > 0 ? 0 : 50), w > 0 ? w : 100, h > 0 ? h : 100);
+            // x, y 是对齐点：居中时为文字框的中心
+            double boxWidth = w > 0 ? w : 1000, boxHeight = h > 0 ? h : 1000;
+            var box = Box(align == "left" ? x : align == "right" ? x - boxWidth : x - boxWidth / 2,
+                valign == "top" ? y : valign == "bottom" ? y - boxHeight : y - boxHeight / 2, boxWidth, boxHeight);
             using (var font = new Font(FontFamily.GenericSansSerif, (float)(state.FontSize * state.Scale), GraphicsUnit.Pixel))
             using (var brush = new SolidBrush(WithAlpha(state.FontColor.Value)))
                 graphics.DrawString(str.Replace("<br>", "\n"), font, brush, box, format);
