@@ -100,7 +100,7 @@ namespace Obrezo.Tests
                 Ui.Answer(Ui.Dialog<DemoFilesView>(demo => Ui.Get<Button>(demo, "btnOpen").PerformClick()));
                 Ui.Click(view, "示例中心ToolStripMenuItem");
                 var doc = new XmlDocument();
-                doc.Load(Path.Combine(Ui.Dir, "ExchangeData", "Process", "0.xml"));
+                doc.Load(FileTests.Process("0.xml"));
                 Assert.Equal("采购申请流程", doc.SelectSingleNode("/mxGraphModel/root/Process/processTitle").InnerText);
                 Assert.Equal(Ui.Dir + "\\DemoFiles\\采购申请流程.poc", File.ReadAllText(Path.Combine(Ui.Dir, "currentFile.txt")));
             });

@@ -16,7 +16,7 @@ namespace Obrezo.Tests
 
         static string[] Files()
         {
-            return Directory.GetFiles(Path.Combine(Ui.Dir, "ExchangeData", "Process"), "*.xml").Select(Path.GetFileName).OrderBy(f => f, System.StringComparer.Ordinal).ToArray();
+            return Directory.GetFiles(FileTests.Process(""), "*.xml").Select(Path.GetFileName).OrderBy(f => f, System.StringComparer.Ordinal).ToArray();
         }
 
         [Fact]

@@ -98,16 +98,12 @@ namespace Obrezo.Tests
             timer.Start();
         }
 
-        static T Field<T>(object owner, string name)
+        /// <summary>A private field of a form or dialog, as a user sees its control.</summary>
+        public static T Get<T>(object owner, string name)
         {
             var type = owner.GetType();
             while (type.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance) == null) type = type.BaseType;
             return (T)type.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
-        }
-
-        public static T Get<T>(object owner, string name)
-        {
-            return Field<T>(owner, name);
         }
 
         /// <summary>Acts after the timer's tick returns, so that a dialog the action opens is answered too.</summary>
@@ -122,7 +118,7 @@ namespace Obrezo.Tests
             return form =>
             {
                 if (form.GetType().Name != "MessageBoxForm") return false;
-                var text = Field<string>(form, "msgbox_text");
+                var text = Get<string>(form, "msgbox_text");
                 Messages.Add(text);
                 if (!text.Contains(words)) throw new InvalidOperationException("unexpected message: " + text);
                 form.DialogResult = answer;
@@ -135,9 +131,9 @@ namespace Obrezo.Tests
         {
             return form =>
             {
-                if (form != Field<Form>(dialog, "form")) return false;
-                Field<ComboBox>(dialog, "fileNameComboBox").Text = path;
-                Later(form, Field<Button>(dialog, "openSaveButton").PerformClick);
+                if (form != Get<Form>(dialog, "form")) return false;
+                Get<ComboBox>(dialog, "fileNameComboBox").Text = path;
+                Later(form, Get<Button>(dialog, "openSaveButton").PerformClick);
                 return true;
             };
         }
@@ -147,7 +143,7 @@ namespace Obrezo.Tests
         {
             return form =>
             {
-                var dialog = form as T ?? (form.GetType().Name == "DialogForm" ? Field<object>(form, "owner") as T : null);
+                var dialog = form as T ?? (form.GetType().Name == "DialogForm" ? Get<object>(form, "owner") as T : null);
                 if (dialog == null) return false;
                 Later(form, () => answer(dialog));
                 return true;

@@ -23,14 +23,13 @@ namespace Obrezo.Tests
         /// <summary>Writes 0.xml (title 报告流程, activities out of IndexNo order, a role) and sub-processes 2.xml and 2.1.xml.</summary>
         static void WriteProcess()
         {
-            string dir = Path.Combine(Ui.Dir, "ExchangeData", "Process");
-            File.WriteAllText(Path.Combine(dir, "0.xml"), "<mxGraphModel><root><Process id=\"0\"><processTitle>报告流程</processTitle><mxCell/></Process><mxCell id=\"1\" parent=\"0\"/>" +
+            File.WriteAllText(FileTests.Process("0.xml"), "<mxGraphModel><root><Process id=\"0\"><processTitle>报告流程</processTitle><mxCell/></Process><mxCell id=\"1\" parent=\"0\"/>" +
                 Task("3", "2", "0", "审批", "remark=\"经理审批\" 业务规则=\"金额超过一万需总监会签\" 时间限制=\"\"") +
                 Task("2", "1", "0", "申请") +
                 Task("4", "3", "9", "结束", "remark=\"流程结束\"") +
                 "<Task id=\"5\" sysType=\"1\" label=\"部门经理\"><mxCell vertex=\"1\" parent=\"3\"><mxGeometry as=\"geometry\"/></mxCell></Task></root></mxGraphModel>");
-            File.WriteAllText(Path.Combine(dir, "2.xml"), "<mxGraphModel><root><mxCell id=\"0\"/><mxCell id=\"1\" parent=\"0\"/>" + Task("2", "1", "0", "预算复核") + "</root></mxGraphModel>");
-            File.WriteAllText(Path.Combine(dir, "2.1.xml"), "<mxGraphModel><root><mxCell id=\"0\"/><mxCell id=\"1\" parent=\"0\"/></root></mxGraphModel>");
+            File.WriteAllText(FileTests.Process("2.xml"), "<mxGraphModel><root><mxCell id=\"0\"/><mxCell id=\"1\" parent=\"0\"/>" + Task("2", "1", "0", "预算复核") + "</root></mxGraphModel>");
+            File.WriteAllText(FileTests.Process("2.1.xml"), "<mxGraphModel><root><mxCell id=\"0\"/><mxCell id=\"1\" parent=\"0\"/></root></mxGraphModel>");
         }
 
         [Fact]
