@@ -1636,9 +1636,9 @@ namespace Obrezo
                 ZipHelper.UnZip(tempfile, path);
 
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                System.Windows.Forms.MessageBox.Show(ex.Message, @"提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                throw;//由调用者提示文件格式不合法
             }
 
         }

@@ -81,6 +81,31 @@ namespace Obrezo.Tests
         }
 
         [Fact]
+        public void ABrokenPocIsRefusedAndTheOpenProcessIsKept()
+        {
+            Ui.Run(() =>
+            {
+                var poc = Sample("kept");
+                var view = Ui.Start(poc);
+                File.WriteAllText(Process("DocFiles/说明.txt"), "文档内容");
+                var before = Directory.GetFiles(Process(""), "*", SearchOption.AllDirectories).ToDictionary(f => f, File.ReadAllText);
+                var broken = Path.Combine(Ui.Dir, "broken.poc");
+                File.WriteAllText(broken, "not a zip");
+
+                Ui.Answer(Ui.Message("是否先保存", DialogResult.No),
+                    Ui.FileName(Ui.Get<OpenFileDialog>(view, "openFileDialog"), broken),
+                    Ui.Message("您要打开的poc文件格式不合法，请确认文件来源！", DialogResult.OK));
+                Ui.Click(view, "打开ToolStripMenuItem");
+                Ui.Until(() => Ui.Messages.Count == 2);
+                Ui.Pump(300);
+
+                Assert.Equal(before, Directory.GetFiles(Process(""), "*", SearchOption.AllDirectories).ToDictionary(f => f, File.ReadAllText));
+                Assert.DoesNotContain(broken, File.ReadAllText(Path.Combine(Ui.Dir, "recentlyFile.txt")));
+                Assert.DoesNotContain(broken, view.Text);
+            });
+        }
+
+        [Fact]
         public void RecentFilesAreListedNewestFirstAndAMissingOneIsDropped()
         {
             Ui.Run(() =>
