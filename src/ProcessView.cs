@@ -459,7 +459,7 @@ namespace Obrezo
             var xmlFilePath = saveFileDialogExport.FileName.ToLower();
             if (Path.GetExtension(xmlFilePath) != ".poc")
                 xmlFilePath += ".poc";
-            MyZipFile(exportFiles, xmlFilePath, 1); //压缩文件
+            if (!MyZipFile(exportFiles, xmlFilePath, 1)) return; //压缩文件
             ShowFadeMessage("流程导出到" + xmlFilePath + "成功！");
         }
         #endregion
@@ -552,7 +552,7 @@ namespace Obrezo
                 return;
             }
             string[] updq = Directory.GetFiles(this.applictionPath + proDir); //压缩文件
-            MyZipFile(updq, xmlFilePath, 1); //压缩文件
+            if (!MyZipFile(updq, xmlFilePath, 1)) return; //压缩文件
 
             this.ShowFadeMessage("流程文件保存成功！");
             if (webBrowser.Document != null)
@@ -627,7 +627,7 @@ namespace Obrezo
             }
             string[] updq = Directory.GetFiles(this.applictionPath + proDir); //压缩文件
             var xmlFilePath = CurrentPocFilePath(true);
-            MyZipFile(updq, xmlFilePath, 1); //压缩文件
+            if (!MyZipFile(updq, xmlFilePath, 1)) return; //压缩文件
 
             SetCurrentPocFileSaved();
             ShowFadeMessage("流程文件保存成功！");
@@ -675,7 +675,8 @@ namespace Obrezo
                         Process.Start(applictionPath + "\\update.exe");
                         statusMessage.Text = @"更新程序下载完成！";
                     }
-                    statusMessage.Text = @"您的更新申请已经取消！";
+                    else
+                        statusMessage.Text = @"您的更新申请已经取消！";
                 }
                 else
                 {
@@ -1045,7 +1046,7 @@ namespace Obrezo
 
             ArrayList referFiles = new ArrayList();
             string docFolder = String.Empty;
-            docFolder = Application.StartupPath + "\\ExchangeData\\Process\\DocFiles\\";
+            docFolder = this.applictionPath + "\\ExchangeData\\Process\\DocFiles\\";
             if (xmlDoc.Root != null)
             {
                 XElement rootNode = xmlDoc.Element("mxGraphModel").Element("root");
@@ -1611,7 +1612,7 @@ namespace Obrezo
             File.SetAttributes(path, FileAttributes.Normal);
         }
 
-        private void MyZipFile(string[] filenames, string name, int level)
+        private bool MyZipFile(string[] filenames, string name, int level)
         {
             try
             {
@@ -1619,10 +1620,12 @@ namespace Obrezo
                 DeleteFileReadOnlyAttributes(tempfile);
                 ZipHelper.ZipFile(filenames, tempfile, level);
                 File.Copy(tempfile, name, true);
+                return true;
             }
             catch (Exception ex)
             {
                 System.Windows.Forms.MessageBox.Show(ex.Message, @"提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return false;
             }
 
         }
@@ -1683,11 +1686,13 @@ namespace Obrezo
                     g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;
                     mxSaxOutputHandler handler = new mxSaxOutputHandler(new mxGdiCanvas2D(g));
                     handler.Read(new XmlTextReader(new StringReader(xml)));
+                    g.Dispose();
                 }
                 catch (Exception ex)
                 {
                     System.Windows.Forms.MessageBox.Show(@"导出图片异常:" + ex.Message, @"提示", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
+                if (image == null) return;
 
                 if (filename.Length==0)
                 {
@@ -1706,6 +1711,7 @@ namespace Obrezo
                     saveImageFile.Filter = @"*.png|";
                     saveImageFile.FileName = filename;//设置默认的文件名称
                     saveImageFile.ShowDialog();//弹出对话框                    
+                    image.Dispose();
                 }
             }
             else

@@ -242,9 +242,10 @@ namespace Obrezo
             doc.UpdateFields();  //使用Word文档的UpdateFields（）方法自动更新所有文档的字段（必须！）
 
             // From here on processName is the value handed back to the caller and used as the file
-            // name, not the text already written into the document. Two processes with the same
-            // title map to the same output path.
-            processName = string.IsNullOrEmpty(processTitle) ? "未命名流程" : processTitle;
+            // name, not the text already written into the document: characters that a file name
+            // can't hold, and the backslash the paths are built with, become "_". Two processes
+            // with the same title map to the same output path.
+            processName = string.IsNullOrEmpty(processTitle) ? "未命名流程" : string.Join("_", processTitle.Split(Path.GetInvalidFileNameChars().Union("\\").ToArray()));
             newWordPath = startUpPath + "\\ExchangeData\\" + processName + ".doc"; //新文档名
             builder.Document.Save(newWordPath); //保存文档
 
@@ -351,6 +352,7 @@ namespace Obrezo
 
                     var imageStream = new MemoryStream();
                     viewImage.Save(imageStream, System.Drawing.Imaging.ImageFormat.Png);
+                    viewImage.Dispose();
                     builder.InsertImage(imageStream, imageWidth, ImageHeight);
                     builder.Writeln();
                     imageStream.Close();

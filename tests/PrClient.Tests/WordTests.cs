@@ -103,6 +103,12 @@ namespace Obrezo.Tests
                 file = WordExport.CreateWordDocument("2.1.xml", Picture(200, 100), out name);
                 Assert.Equal("预算复核", name);
                 Assert.Equal(new long[] { 200, 100 }, PictureSize(file));
+
+                // A title holding a path separator still names one file in ExchangeData.
+                File.WriteAllText(FileTests.Process("0.xml"), File.ReadAllText(FileTests.Process("0.xml")).Replace("报告流程", "报告\\流程"));
+                file = WordExport.CreateWordDocument("0.xml", Picture(200, 100), out name);
+                Assert.Equal("报告_流程", name);
+                Assert.Equal(Path.Combine(Ui.Dir, "ExchangeData", "报告_流程.doc"), Path.GetFullPath(file));
             });
         }
     }
