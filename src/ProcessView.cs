@@ -240,7 +240,6 @@ namespace Obrezo
             string proDir = PathDic["ExchangeProcess"];//流程文件导出路径
             string docDir = PathDic["ExchangeProDoc"];//流程文档导出路径
             string fileName = "0.xml";//文件名称
-            string oldXmlFile = String.Empty;//原始XML文件相对路径
             string currenttFileWithoutExt = currentProcessFile.Substring(0, currentProcessFile.Length - 4);//当前文件名称，无扩展名
             if (Directory.Exists(this.applictionPath + zipDir))//目录存在
             {
@@ -1045,8 +1044,7 @@ namespace Obrezo
             }
 
             ArrayList referFiles = new ArrayList();
-            string docFolder = String.Empty;
-            docFolder = this.applictionPath + "\\ExchangeData\\Process\\DocFiles\\";
+            string docFolder = this.applictionPath + "\\ExchangeData\\Process\\DocFiles\\";
             if (xmlDoc.Root != null)
             {
                 XElement rootNode = xmlDoc.Element("mxGraphModel").Element("root");
@@ -1061,15 +1059,11 @@ namespace Obrezo
                         var documentInfo = proElement.Attribute("documentNames").Value.Split(new string[] { "<br />" },
                                                                                              StringSplitOptions.
                                                                                                  RemoveEmptyEntries);
-                        int infoLength = proElement.Attribute("documentNames").Value.Split(new string[] { "<br />" },
-                                                                                             StringSplitOptions.
-                                                                                                 RemoveEmptyEntries).Length;
+                        int infoLength = documentInfo.Length;
 
                         for (int j = 1; j < infoLength; j++)
                         {
-                            var tempStr = proElement.Attribute("documentNames").Value.Split(new string[] { "<br />" },
-                                                                                            StringSplitOptions.
-                                                                                                RemoveEmptyEntries)[j];
+                            var tempStr = documentInfo[j];
                             if (File.Exists(docFolder + tempStr.Substring(tempStr.IndexOf(".", StringComparison.Ordinal)+1)))
                                 referFiles.Add(docFolder + tempStr.Substring(tempStr.IndexOf(".", StringComparison.Ordinal)+1));
                         }
@@ -1510,7 +1504,6 @@ namespace Obrezo
         // Define the event handlers. 
         public void currentPocFileWatcher_Changed(object sender, FileSystemEventArgs e)
         {
-            var thread = Thread.CurrentThread;
             Thread.Sleep(500);
             this.Invoke(new Action<string>(ChangeFormTitle),File.ReadAllText(e.FullPath));
 
@@ -1698,7 +1691,6 @@ namespace Obrezo
                 {
                 filename="未命名流程";
                 }
-                MemoryStream memoryStream = new MemoryStream();
                 image.Save(tempfile, ImageFormat.Png);
 
                 if (isPrint)

@@ -64,7 +64,6 @@ namespace Obrezo
                 // result is also the code shown in the summary table.
                 processChildCodeNo = xmlName.ToLower().Replace(".xml", "");
 
-                var temp = processChildCodeNo.Split('.');
                 if (processChildCodeNo != "0")
                 {
                     //child process
