@@ -734,7 +734,7 @@ namespace Obrezo
                 var response = (HttpWebResponse)req.GetResponse();
                 var fileSize = response.ContentLength;
                 if (prog != null)
-                    prog.Maximum = unchecked((int)fileSize);
+                    prog.Maximum = (int)fileSize;
                 Stream responseStream = response.GetResponseStream();
                 Stream stream = new FileStream(filename, FileMode.Create);
                 long bytesDownloaded = 0;
@@ -748,7 +748,7 @@ namespace Obrezo
                         Application.DoEvents();
                         stream.Write(downBuffer, 0, bytesSize);
                         if (prog != null)
-                            prog.Value = unchecked((int)bytesDownloaded);
+                            prog.Value = (int)bytesDownloaded;
                         bytesSize = responseStream.Read(downBuffer, 0, downBuffer.Length);
                     }
                 }
@@ -1310,7 +1310,7 @@ namespace Obrezo
             {
                 return;
             }
-            string existRoleNames = File.ReadAllText(this.applictionPath + "\\Roles.txt").ToString().Trim();
+            string existRoleNames = File.ReadAllText(this.applictionPath + "\\Roles.txt").Trim();
             List<string> existRoles = existRoleNames.Split(new string[] { "||" }, StringSplitOptions.RemoveEmptyEntries).ToList();
             var roleNameArray = roleNames.Split(new string[]{"||"},StringSplitOptions.RemoveEmptyEntries);
             foreach (string roleName in roleNameArray)
@@ -1842,11 +1842,11 @@ namespace Obrezo
                         if (PrintImage.Width < PrintArea.Width)
                             clip.X = Convert.ToInt32((PrintArea.Width - PrintImage.Width) / 2.0);
                         else
-                            clip.X = -(Convert.ToInt32(PrintArea.Width * (i - 1)));
+                            clip.X = -(PrintArea.Width * (i - 1));
                         if (PrintImage.Height < PrintArea.Height)
                             clip.Y = Convert.ToInt32((PrintArea.Height - PrintImage.Height) / 2.0);
                         else
-                            clip.Y = -(Convert.ToInt32(PrintArea.Height * (j - 1)));
+                            clip.Y = -(PrintArea.Height * (j - 1));
                     }
                     PrintAreaClipList.Add(clip);
 
@@ -1899,7 +1899,7 @@ namespace Obrezo
                 e.Graphics.DrawString(processName + PrintPageIndex, new Font("微软雅黑", 12, FontStyle.Regular),
                                       Brushes.Black, 10, 10);
                 e.Graphics.DrawString("当前第" + PrintPageIndex + "页", new Font("微软雅黑", 12, FontStyle.Regular),
-                                          Brushes.Black, Convert.ToInt32(PrintArea.Width / 2.0) - 30, (float)PrintArea.Height - 40);
+                                          Brushes.Black, Convert.ToInt32(PrintArea.Width / 2.0) - 30, PrintArea.Height - 40);
             }
             e.Graphics.DrawImageUnscaledAndClipped(image, usablePrintAreaClip);
             if (PrintPageIndex == PrintCount)

@@ -86,7 +86,7 @@ namespace Obrezo
                     // the default name.
                     if (task != null)
                     {
-                        processName = TextHelper.ClearHTML(task.GetAttribute("label")); ;
+                        processName = TextHelper.ClearHTML(task.GetAttribute("label"));
                         processTitle = processName;
                         processRemark = task.GetAttribute("remark");
                     }
@@ -156,7 +156,7 @@ namespace Obrezo
                 var imageWidth = 0d;
                 var ImageHeight = 0d;
                 //图片缩放
-                var scale = System.Convert.ToDouble(viewImage.Width) / Convert.ToDouble(viewImage.Height); //宽高比
+                var scale = Convert.ToDouble(viewImage.Width) / Convert.ToDouble(viewImage.Height); //宽高比
                 // Fits the picture inside a 468 by 728 box while keeping its aspect ratio. A 936
                 // by 600 image gives scale 1.56, so it becomes 468 by 300. A 600 by 1200 image
                 // first gives 468 by 936, which is over 728, so it becomes 364 by 728. Sizes with
@@ -319,7 +319,7 @@ namespace Obrezo
                     var imageWidth = 0d;
                     var ImageHeight = 0d;
                     //图片缩放
-                    var scale = System.Convert.ToDouble(viewImage.Width) / Convert.ToDouble(viewImage.Height); //宽高比
+                    var scale = Convert.ToDouble(viewImage.Width) / Convert.ToDouble(viewImage.Height); //宽高比
                     if (viewImage.Width <= 468 && viewImage.Height <= 728)
                     {
                         imageWidth = viewImage.Width;
@@ -423,7 +423,7 @@ namespace Obrezo
                         id = node.GetAttribute("id");
                         label = TextHelper.ClearHTML(node.GetAttribute("label"));
                         remark = node.GetAttribute("remark");
-                        code = node.GetAttribute("IndexNo").ToString();
+                        code = node.GetAttribute("IndexNo");
                         role = GetRoleByAvtivityID(xmlDoc, id);
                         // Only the exact "文档：" prefix and "<br />" tags are stripped, and any
                         // other markup stays in the cell text.
