@@ -550,8 +550,8 @@ namespace Obrezo
                 System.Windows.Forms.MessageBox.Show(ex.Message + ",请先关闭该文档！", @"提示", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
-            string[] updq = Directory.GetFiles(this.applictionPath + proDir); //压缩文件
-            if (!MyZipFile(updq, xmlFilePath, 1)) return; //压缩文件
+            string[] processFiles = Directory.GetFiles(this.applictionPath + proDir); //压缩文件
+            if (!MyZipFile(processFiles, xmlFilePath, 1)) return; //压缩文件
 
             this.ShowFadeMessage("流程文件保存成功！");
             if (webBrowser.Document != null)
@@ -577,16 +577,16 @@ namespace Obrezo
             }
             else
             {
-                var xele = XDocument.Load(fileInfo.FullName);
-                XElement rootE = xele.Element("mxGraphModel");
-                if (rootE != null)
+                var xmlDoc = XDocument.Load(fileInfo.FullName);
+                XElement modelElement = xmlDoc.Element("mxGraphModel");
+                if (modelElement != null)
                 {
-                    XElement rootEE = rootE.Element("root");
-                    if (rootEE != null)
+                    XElement rootElement = modelElement.Element("root");
+                    if (rootElement != null)
                     {
-                        XElement rootEEE = rootEE.Element("Process");
-                        if (rootEEE != null)
-                            foreach (XElement ele in rootEEE.Elements("processTitle"))
+                        XElement processElement = rootElement.Element("Process");
+                        if (processElement != null)
+                            foreach (XElement ele in processElement.Elements("processTitle"))
                             {
                                 processTitle = ele.Value.Replace("\n", "").TrimStart().TrimEnd();
                             }
@@ -624,9 +624,9 @@ namespace Obrezo
                 System.Windows.Forms.MessageBox.Show(ex.Message + ",请先关闭该文档！", @"提示", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
-            string[] updq = Directory.GetFiles(this.applictionPath + proDir); //压缩文件
+            string[] processFiles = Directory.GetFiles(this.applictionPath + proDir); //压缩文件
             var xmlFilePath = CurrentPocFilePath(true);
-            if (!MyZipFile(updq, xmlFilePath, 1)) return; //压缩文件
+            if (!MyZipFile(processFiles, xmlFilePath, 1)) return; //压缩文件
 
             SetCurrentPocFileSaved();
             ShowFadeMessage("流程文件保存成功！");
@@ -1853,16 +1853,16 @@ namespace Obrezo
                 }
             }
             var first0XmlFile = new FileInfo(this.applictionPath + PathDic["ExchangeProcess"] + "\\0.xml");
-            var xele = XDocument.Load(first0XmlFile.FullName);
-            XElement rootE = xele.Element("mxGraphModel");
-            if (rootE != null)
+            var xmlDoc = XDocument.Load(first0XmlFile.FullName);
+            XElement modelElement = xmlDoc.Element("mxGraphModel");
+            if (modelElement != null)
             {
-                XElement rootEE = rootE.Element("root");
-                if (rootEE != null)
+                XElement rootElement = modelElement.Element("root");
+                if (rootElement != null)
                 {
-                    XElement rootEEE = rootEE.Element("Process");
-                    if (rootEEE != null)
-                        foreach (XElement ele in rootEEE.Elements("processTitle"))
+                    XElement processElement = rootElement.Element("Process");
+                    if (processElement != null)
+                        foreach (XElement ele in processElement.Elements("processTitle"))
                         {
                             processName = ele.Value.Replace("\n", "").TrimStart().TrimEnd();
                         }

@@ -95,10 +95,10 @@ namespace Obrezo
                 {
                     //main process
                     //加载流程名称
-                    var arc = (XmlElement)processDoc.SelectSingleNode("/mxGraphModel/root/Process/processTitle");
-                    if (arc != null)
+                    var processTitleNode = (XmlElement)processDoc.SelectSingleNode("/mxGraphModel/root/Process/processTitle");
+                    if (processTitleNode != null)
                     {
-                        processTitle = TextHelper.ClearHTML(arc.InnerXml);
+                        processTitle = TextHelper.ClearHTML(processTitleNode.InnerXml);
                         processName = processTitle;
                     }
                 }
