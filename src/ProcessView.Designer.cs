@@ -437,7 +437,7 @@ namespace Obrezo
             this.lblQQ.Size = new System.Drawing.Size(78, 17);
             this.lblQQ.TabIndex = 7;
             this.lblQQ.Text = "123456789";
-            this.lblQQ.Click += new System.EventHandler(this.service2_Click);
+            this.lblQQ.Click += new System.EventHandler(this.lblQQ_Click);
             // 
             // statusStrip1
             // 

@@ -1344,7 +1344,7 @@ namespace Obrezo
             }
         }
 
-        private void service2_Click(object sender, EventArgs e)
+        private void lblQQ_Click(object sender, EventArgs e)
         {
             string sQQCode = GetQqCode();
             ProcessBrowser = webBrowser;
