@@ -1624,19 +1624,11 @@ namespace Obrezo
         }
         private void MyUnZipFile(string zipPath, string path)
         {
-            try
-            {
-                string tempfile = this.applictionPath + "\\tempForExport.poc";
-                DeleteFileReadOnlyAttributes(tempfile);
-                File.Copy(zipPath, tempfile, true);
-                ZipHelper.UnZip(tempfile, path);
-
-            }
-            catch (Exception)
-            {
-                throw;//由调用者提示文件格式不合法
-            }
-
+            //异常不在此处理，由调用者提示文件格式不合法
+            string tempfile = this.applictionPath + "\\tempForExport.poc";
+            DeleteFileReadOnlyAttributes(tempfile);
+            File.Copy(zipPath, tempfile, true);
+            ZipHelper.UnZip(tempfile, path);
         }
         public void OpenActivityDocument(string fileName)
         {
